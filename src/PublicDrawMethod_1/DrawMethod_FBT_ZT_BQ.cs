@@ -73,7 +73,7 @@ namespace DrawMethod_FBT_ZT_BQ_0
            new Point(-(tzc1-tzc4),0,(BQH1+BQH5) / Math.Cos(lnt1)-(tzc1-tzc4)* Math.Tan(lnt1)),
            new Point(-(tzc1-tzc4), 0, BQH1/ Math.Cos(lnt1)-(tzc1-tzc4)* Math.Tan(lnt1))
                     };
-                var LJXB_1_id = CCreateObject.CreatePline(ref pts1[0], pts1.Length, true); ;
+                var LJXB_1_id = CCreateObject.CreatePline(ref pts1[0], pts1.Length, true);
 
 
                 Point[] pts2 = {
@@ -90,7 +90,7 @@ namespace DrawMethod_FBT_ZT_BQ_0
            new Point(-(NQ1-tzc4), -BQL, (BQH1+BQH5)/ Math.Cos(lnt2)-(NQ1-tzc4)* Math.Tan(lnt2)),
            new Point(-(NQ1-tzc4), -BQL, BQH1/ Math.Cos(lnt2)-(NQ1-tzc4)* Math.Tan(lnt2))
                     };
-                var LJXB_2_id = CCreateObject.CreatePline(ref pts2[0], pts2.Length, true); ;
+                var LJXB_2_id = CCreateObject.CreatePline(ref pts2[0], pts2.Length, true);
 
 
                 Point[] pts3 = {
@@ -99,7 +99,7 @@ namespace DrawMethod_FBT_ZT_BQ_0
            new Point(ntw2-NT1, -BQL, (BQH1-BQH2-BQH)/ Math.Cos(lnt3)+(ntw2-NT1)*Math.Tan(lnt3)),
            new Point(ntw2-NT1, -BQL, (BQH1-BQH2)/ Math.Cos(lnt3)+(ntw2-NT1)*Math.Tan(lnt3))
                     };
-                var ZT_MiSHENTIAO_1_id = CCreateObject.CreatePline(ref pts3[0], pts3.Length, true); ;
+                var ZT_MiSHENTIAO_1_id = CCreateObject.CreatePline(ref pts3[0], pts3.Length, true);
 
 
                 Point[] pts4 = {
@@ -108,7 +108,7 @@ namespace DrawMethod_FBT_ZT_BQ_0
            new Point(ntw2-NT5, -(BQL+NTL), (BQH1-BQH2-BQH3)/ Math.Cos(lnt4)+(ntw2-NT5)*Math.Tan(lnt3)),
            new Point(ntw2-NT5, -(BQL+NTL), (BQH1-BQH2)/ Math.Cos(lnt4)+(ntw2-NT5)*Math.Tan(lnt3))
                     };
-                var ZT_MiSHENTIAO_2_id = CCreateObject.CreatePline(ref pts4[0], pts4.Length, true); ;
+                var ZT_MiSHENTIAO_2_id = CCreateObject.CreatePline(ref pts4[0], pts4.Length, true);
 
                 ulong[] ids1 = new[] { LJXB_1_id, LJXB_2_id };
 
