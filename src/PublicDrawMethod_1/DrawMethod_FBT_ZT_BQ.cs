@@ -56,7 +56,7 @@ namespace DrawMethod_FBT_ZT_BQ_0
                double x = d["x"];
                double y = d["y"];
                double z = d["z"];
-               double angel = d["北偏角"] + CA - Math.PI / 2;
+               double angle = d["北偏角"] + CA - Math.PI / 2;
    
 
                Point[] pts1 = {
@@ -125,7 +125,7 @@ namespace DrawMethod_FBT_ZT_BQ_0
 
 
 
-                CCreateObject.ObjectTransform_Z(ZT_HBD_id, angel);
+                CCreateObject.ObjectTransform_Z(ZT_HBD_id, angle);
                CCreateObject.ObjectMove(ZT_HBD_id, new Point(0, 0, 0), new Point(x, y, z));
 
                foreach (var item in s)
