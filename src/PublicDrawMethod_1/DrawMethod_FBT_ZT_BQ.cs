@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq.Expressions;
 using Mrx.Plugin;
 using MainFormWithIterface;
 using System.Web.UI.WebControls;
